@@ -102,7 +102,6 @@ public class MiniGamesManager : MonoBehaviour {
 
     public void OnExitBalloonsGame()
     {
-        onExitMiniGame(1);
         BallonsGameManager.getInstance().ExitBalloonGame();
     }
 

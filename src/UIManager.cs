@@ -288,13 +288,14 @@ public class UIManager : MonoBehaviour {
 	void OnSelectToy(int toyindex){
 		GameManager.getInstance.PlayEffect (EFFECTS.UI);
 		Debug.Log ("Toy Selected : " + toyindex);
-		// Only cases 2 to 4 schedule a reset of the flag here. Each delay is how long that toy
+		// Cases 1 to 4 each schedule a reset of the flag here. Each delay is how long that toy
 		// stays on screen.
 		if (!isPlayingMiniGame) {
 			isPlayingMiniGame = true;
 			switch (toyindex) {
 			case 1:
 				ballGame.SetActive (true);
+				Invoke ("DisableBall", 24f);
 				break;
 			case 2:
 				ButterFlyGame.SetActive (true);
@@ -315,6 +316,10 @@ public class UIManager : MonoBehaviour {
 			}
 		}
 
+	}
+	void DisableBall(){
+		ballGame.SetActive (false);
+		isPlayingMiniGame = false;
 	}
 	void DisableDrums(){
 		Drums.SetActive (false);
