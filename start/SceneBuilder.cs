@@ -188,7 +188,7 @@ public static class SceneBuilder
         manager.gameOver = Image("GameOver", games.RunningGameUI, "games/gameover", false).gameObject;
         manager.BG1 = Background("BG1", games.RunningGame, "games/run/bg");
         manager.BG2 = Background("BG2", games.RunningGame, "games/run/bg");
-        manager.leftWall = Obj("LeftWall", games.RunningGame, true, -8, 0).transform;
+        manager.leftWall = Obj("LeftWall", games.RunningGame, true, -6, 0).transform;
         manager.spawnPoint = Obj("SpawnPoint", games.RunningGame, true, 8, 0).transform;
         Box(Sprite("Ground", games.RunningGame, "games/run/ground", true, 0, -3.6f).gameObject, 20, 1, false);
         GameObject runner = Sprite("Panda", games.RunningGame, "games/run/panda", true, -3, -2.6f).gameObject;
