@@ -86,6 +86,8 @@ public class BallonsGameManager : MonoBehaviour
         myScore = 0;
         BalloonGameUI.SetActive(true);
         missed = 0;
+        // Cancels any pending SpawnABalloon so that a restart doesn't run two spawn chains.
+        CancelInvoke();
         SpawnABalloon();
     }
 
@@ -108,6 +110,8 @@ public class BallonsGameManager : MonoBehaviour
 
     public void ExitBalloonGame()
     {
+        // Ends the round, so the balloons left destroy themselves and no more spawn.
+        isGameOver = true;
         GameOver.SetActive(false);
         BalloonGame.SetActive(false);
         BalloonGameUI.SetActive(false);

@@ -11,7 +11,7 @@ public class FlappyPandaController : MonoBehaviour {
 		rigidBody = GetComponent<Rigidbody2D> ();
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		// A tap sets the upward speed to 5, replacing any fall speed rather than adding to it.
 		if (Input.GetMouseButtonDown(0) && !FlappyPandaManager.getInstance.isGameOver)
 		{

@@ -160,7 +160,7 @@ public class MemoryGameManager : MonoBehaviour {
 	void onSelectCard(MyCard mycard)
 	{
 	
-		if(!mycard.isOpened)
+		if(!mycard.isOpened && !isGameOver)
 		{
 			if(lastselectedcard==null)
 			{
@@ -187,6 +187,7 @@ public class MemoryGameManager : MonoBehaviour {
 				else 
 				{
 					lives[totalmissed].sprite = lifeEmpty;
+					isGameOver = true;
 
 					Invoke("makeGameOver",0.6f);
 				}

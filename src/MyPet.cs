@@ -31,6 +31,7 @@ public class MyPet
     {
         pHealth = initialHealthValue;
         pHappiness = initialHappinessValue;
+        pSleepiness = 100;
 
         pLevel = 1;
         pXP = 0;
@@ -171,6 +172,8 @@ public class MyPet
             {
                 float damage = seconds * sleepinessdamagepersecond;
                 pSleepiness -= damage;
+                if (pSleepiness < 0)
+                    pSleepiness = 0;
             }
 
             sleepinessStartTime = DateTime.Now;

@@ -13,7 +13,7 @@ public class RunningPandaController : MonoBehaviour {
         pandaAnimator=GetComponent<Animator>();
     }
 
-	void FixedUpdate () {
+	void Update () {
 
         
         if (transform.localPosition.y <= -2.538f)

@@ -34,9 +34,11 @@ public static class SaveManager
 
 			FileStream file = File.Open (Application.persistentDataPath + "/mycutelittlepony.eb", FileMode.Open);
 
-			myGameData = (GameData)bf.Deserialize (file);
-
-			file.Close ();
+			try {
+				myGameData = (GameData)bf.Deserialize (file);
+			} finally {
+				file.Close ();
+			}
 			isDataLoaded = true;
 
 		} else {

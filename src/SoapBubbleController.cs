@@ -28,10 +28,10 @@ public class SoapBubbleController : MonoBehaviour
         {
             if (BathController.Instance.isMoving)
             {
-                myvalue += 0.1f;
+                myvalue = Mathf.Clamp01(myvalue + 0.1f);
                 sr.color = new Color(255, 255, 255, myvalue);
-                // Keeps rising past 1 and keeps reporting on every later soap touch; the shower
-                // branch does the same below 0.
+                // Stops at 1, and a full bubble reports again on every later soap touch; the shower
+                // branch does the same at 0.
                 if (myvalue >= 1)
                 {
                     BathController.Instance.OnDoneSoaping(type);
@@ -42,7 +42,7 @@ public class SoapBubbleController : MonoBehaviour
         {
             if (BathController.Instance.isMoving)
             {
-                myvalue -= 0.1f;
+                myvalue = Mathf.Clamp01(myvalue - 0.1f);
                 sr.color = new Color(255, 255, 255, myvalue);
                 if (myvalue <= 0)
                 {

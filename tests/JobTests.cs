@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -39,9 +41,18 @@ public class JobTests
         Assert.Equal(0.2f, Game.UI.HealthBar.fillAmount, 3);
         Game.Data.myPet.addHappinessPoints(20);
         Game.UI.UpdateUI();
-        Assert.Equal("panda_sleepy", Game.UI.PanadAnimator.state);
+        Assert.Equal("panda_idle", Game.UI.PanadAnimator.state);
         Assert.Equal(0.3f, Game.UI.HappinessBar.fillAmount, 3);
         Assert.False(Game.UI.nightScene.activeSelf);
+        // Two days awake leave the pet sleepy, at no less than zero, so 40 minutes' sleep rests it.
+        FieldInfo since = typeof(MyPet).GetField("sleepinessStartTime", BindingFlags.NonPublic | BindingFlags.Instance);
+        since.SetValue(Game.Data.myPet, DateTime.Now.AddDays(-2));
+        Game.Do("click UIManager.MakePetSleep", "click UIManager.MakePetSleep");
+        Assert.Equal("panda_sleepy", Game.UI.PanadAnimator.state);
+        Game.Do("click UIManager.MakePetSleep");
+        since.SetValue(Game.Data.myPet, DateTime.Now.AddMinutes(-40));
+        Game.Do("click UIManager.MakePetSleep");
+        Assert.Equal("panda_idle", Game.UI.PanadAnimator.state);
     }
 
     [Fact]
@@ -100,22 +111,28 @@ public class JobTests
         Assert.True(bath.soapBtn.interactable && bath.bodyDirt.activeSelf);
         Assert.False(bath.showerBtn.interactable);
         Game.Do("click BathController.OnSelectBathItem 1");
+        // Short strokes reach the face alone; soaping it past full needs no more showering.
+        Scrub(15, 100);
         Scrub(9);
         Assert.True(bath.Soap.gameObject.activeSelf);
         Scrub(1);
         Assert.False(bath.Soap.gameObject.activeSelf || bath.soapBtn.interactable || bath.bodyDirt.activeSelf);
         Assert.True(bath.showerBtn.interactable);
         Game.Do("click BathController.OnSelectBathItem 2");
-        Scrub(11);
+        Scrub(10, 100);
+        Scrub(9);
+        Assert.True(Game.Data.myPet.isDirty);
+        Scrub(1);
         Assert.False(Game.Data.myPet.isDirty);
         Assert.False(bath.Shower.gameObject.activeSelf || bath.showerBtn.interactable);
+        Assert.All(Engine.Live<SoapBubbleController>(), b => Assert.Equal(0f, b.myvalue));
     }
 
-    static void Scrub(int times)
+    static void Scrub(int times, int stroke = 200)
     {
         for (int i = 0; i < times; i++)
         {
-            Game.Do("drag 0 -200", "drag 0 200");
+            Game.Do("drag 0 -" + stroke, "drag 0 " + stroke);
         }
     }
 
@@ -215,6 +232,21 @@ public class JobTests
         Assert.Equal("0", balloons.scoreTXT.text);
         Game.Do("wait 1");
         Assert.NotEmpty(Engine.Live<Ballon>());
+        // Restarting just after game over, with a spawn still pending, and leaving mid-round: the
+        // one spawn chain places its last balloon and no balloon is left.
+        for (int i = 0; i < 1500 && !balloons.GameOver.activeSelf; i++)
+        {
+            Game.Do("wait 0.02");
+        }
+        Game.Do("wait 0.02", "click MiniGamesManager.OnRestartBalloonsGame", "click MiniGamesManager.OnExitBalloonsGame");
+        int spawned = 0;
+        for (int i = 0; i < 101; i++)
+        {
+            Game.Do("wait 0.02");
+            spawned += Engine.Live<Ballon>().Count();
+        }
+        Assert.Equal(1, spawned);
+        Assert.Empty(Engine.Live<Ballon>());
     }
 
     [Fact]
