@@ -11,7 +11,7 @@ using Xunit;
 public class JobTests
 {
     [Fact]
-    public void J01_SplashForTwoSecondsThenHomeWithPetCoinsLevelAndBars()
+    public void SplashForTwoSecondsThenHomeWithPetCoinsLevelAndBars()
     {
         ScenesManager scenes = null;
         Game.Start(beforeHome: () =>
@@ -31,7 +31,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J02_AnimationAndBarsFollowThePetsStatus()
+    public void AnimationAndBarsFollowThePetsStatus()
     {
         Game.Start();
         Assert.Equal("panda_hungry", Game.UI.PanadAnimator.state);
@@ -56,7 +56,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J03_FeedingUsesOneFoodAndGivesHealthAfterEating()
+    public void FeedingUsesOneFoodAndGivesHealthAfterEating()
     {
         Game.Start();
         Game.Do("click UIManager.onClickFeed", "click UIManager.onClickFoodNagivationBtn 1", "click FoodItem.OnClickFood");
@@ -72,7 +72,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J04_BuyingFoodCostsCoinsAndTooFewCoinsChangeNothing()
+    public void BuyingFoodCostsCoinsAndTooFewCoinsChangeNothing()
     {
         Game.Start();
         Game.Do("click UIManager.onClickFeed", "click UIManager.onSelectFoodItem 3");
@@ -87,7 +87,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J05_ThePetSleepsAndWakes()
+    public void ThePetSleepsAndWakes()
     {
         Game.Start();
         string output = Game.Do("click UIManager.MakePetSleep");
@@ -103,7 +103,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J06_ADirtyPetIsSoapedThenShoweredClean()
+    public void ADirtyPetIsSoapedThenShoweredClean()
     {
         Game.Start(beforeHome: () => Game.Data.myPet.isDirty = true);
         BathController bath = Game.UI.bathController;
@@ -137,7 +137,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J07_RoomsArePreviewedBoughtAndSelected()
+    public void RoomsArePreviewedBoughtAndSelected()
     {
         Game.Start();
         Game.Do("click UIManager.onClickDecor", "click UIManager.onSelectDecorItem 2");
@@ -160,7 +160,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J08_PetItemsArePreviewedBoughtWornAndRemoved()
+    public void PetItemsArePreviewedBoughtWornAndRemoved()
     {
         Game.Start();
         Game.Data.myCoins = 1000;
@@ -189,7 +189,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J09_ToysWrapShowForTheirTimeAndIgnorePicksMeanwhile()
+    public void ToysWrapShowForTheirTimeAndIgnorePicksMeanwhile()
     {
         Game.Start();
         Game.Do("click ToysController.onChangeToy 0");
@@ -205,7 +205,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J09_TheBallEndsAfterItsTimeSoTheNextToyCanBePicked()
+    public void TheBallEndsAfterItsTimeSoTheNextToyCanBePicked()
     {
         Game.Start();
         Game.Do("click ToysController.onClickToy", "wait 24");
@@ -215,7 +215,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_BalloonsArePoppedUntilThreeEscapeThenTheRoundPaysAndRestarts()
+    public void BalloonsArePoppedUntilThreeEscapeThenTheRoundPaysAndRestarts()
     {
         Game.Start();
         Game.Do("click UIManager.OnSelectGame 1", "wait 0.5");
@@ -250,7 +250,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_ClearingTheMemoryLevelLoadsTheNextAndPays()
+    public void ClearingTheMemoryLevelLoadsTheNextAndPays()
     {
         Game.Start();
         Game.Do("click UIManager.OnSelectGame 2", "wait 3");
@@ -270,7 +270,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_FlappyPandaScoresThroughAGapAndPaysWhenItFalls()
+    public void FlappyPandaScoresThroughAGapAndPaysWhenItFalls()
     {
         Game.Start();
         Game.Do("click UIManager.OnSelectGame 3");
@@ -291,7 +291,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_PandaRunJumpsAHurdleAndAHitEndsIt()
+    public void PandaRunJumpsAHurdleAndAHitEndsIt()
     {
         Game.Start();
         Game.Do("click UIManager.OnSelectGame 4", "wait 8", "tap 0 0", "wait 2");
@@ -309,7 +309,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_LeavingAnyMiniGamePaysOnceAndReturnsHome()
+    public void LeavingAnyMiniGamePaysOnceAndReturnsHome()
     {
         Game.Start();
         foreach ((int game, string exit, int pay) in new[] { (1, "OnExitBalloonsGame", 5), (2, "onExitMiniGame 2", 5), (3, "OnExitFlappyPanda", 10), (4, "onExitMiniGame 4", 5) })
@@ -330,7 +330,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_AWatchedVideoPaysAHundredCoins()
+    public void AWatchedVideoPaysAHundredCoins()
     {
         Game.Start();
         string output = Game.Do("click UIManager.OnClickWatchVideo");
@@ -340,7 +340,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J16_ProgressComesBackAtTheNextStart()
+    public void ProgressComesBackAtTheNextStart()
     {
         string folder = Directory.CreateTempSubdirectory().FullName;
         Game.Start(folder);
@@ -353,7 +353,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J17_EachBottomBarSlidesInAndBackReturnsToTheDefaultBar()
+    public void EachBottomBarSlidesInAndBackReturnsToTheDefaultBar()
     {
         Game.Start();
         UIManager ui = Game.UI;
@@ -369,7 +369,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J18_MusicFollowsTheSceneAndButtonsClick()
+    public void MusicFollowsTheSceneAndButtonsClick()
     {
         Assert.Contains("[music] MainBg", Game.Start());
         string output = Game.Do("click UIManager.OnSelectGame 1");
@@ -379,7 +379,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J19_StartShowsAnInterstitialAndLogsTheStart()
+    public void StartShowsAnInterstitialAndLogsTheStart()
     {
         string output = Game.Start();
         Assert.Contains("[Chartboost] interstitial shown", output);
