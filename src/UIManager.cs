@@ -199,17 +199,15 @@ public class UIManager : MonoBehaviour {
 	}
 
 	void OnEnable() {
-		// Each handler is added with a new delegate. The matching -= in OnDisable still removes
-		// it, because delegates with the same target and method compare equal.
-		AdsManager.OnCompleteRewardVideo += new AdsManager.RewardVideoAction(OnCompleteRewardedVideo);
-		HomePanelInitializer.onInitHomePanel += new HomePanelInitializer.HomePanelAction (InitHomePanel);
-		ToysController.onSelectToy += new ToysController.ToyAction (OnSelectToy);
-		FoodItem.onClickFoodItem += new FoodItem.FoodAction (OnSelectFoodItem);
-		ScenesManager.onLoadHomeScene += new ScenesManager.HomeSceneLoadAction (onStartHomeScene);
+		AdsManager.OnCompleteRewardVideo += OnCompleteRewardedVideo;
+		HomePanelInitializer.onInitHomePanel += InitHomePanel;
+		ToysController.onSelectToy += OnSelectToy;
+		FoodItem.onClickFoodItem += OnSelectFoodItem;
+		ScenesManager.onLoadHomeScene += onStartHomeScene;
 
 		backBtn.gameObject.SetActive (false);
 
-		BuyNow.onPurchaseItem += new BuyNow.PurchaseAction (OnBuyRoom);
+		BuyNow.onPurchaseItem += OnPurchaseItem;
 		InitHomePanel ();
 
 		// Runs once, 30 seconds after enabling. It does not repeat.
@@ -217,12 +215,12 @@ public class UIManager : MonoBehaviour {
 	}
 
 	void OnDisable() {
-		AdsManager.OnCompleteRewardVideo -= new AdsManager.RewardVideoAction (OnCompleteRewardedVideo);
-		HomePanelInitializer.onInitHomePanel -= new HomePanelInitializer.HomePanelAction (InitHomePanel);
-		ToysController.onSelectToy -= new ToysController.ToyAction (OnSelectToy);
-		FoodItem.onClickFoodItem -= new FoodItem.FoodAction (OnSelectFoodItem);
-		ScenesManager.onLoadHomeScene -= new ScenesManager.HomeSceneLoadAction (onStartHomeScene);
-		BuyNow.onPurchaseItem -= new BuyNow.PurchaseAction (OnBuyRoom);
+		AdsManager.OnCompleteRewardVideo -= OnCompleteRewardedVideo;
+		HomePanelInitializer.onInitHomePanel -= InitHomePanel;
+		ToysController.onSelectToy -= OnSelectToy;
+		FoodItem.onClickFoodItem -= OnSelectFoodItem;
+		ScenesManager.onLoadHomeScene -= onStartHomeScene;
+		BuyNow.onPurchaseItem -= OnPurchaseItem;
 	}
 
 
@@ -274,8 +272,8 @@ public class UIManager : MonoBehaviour {
 	/// </summary>
 	public void CenterToItem(RectTransform obj, RectTransform scrollTransform, ScrollRect scroll){
 		float distance = (scrollTransform.anchorMin.y - obj.anchoredPosition.y);
-		// The casts to float keep 2/10 from becoming integer 0.
-		distance += (float)obj.transform.GetSiblingIndex () / (float)scroll.content.transform.childCount;
+		// The cast to float keeps 2/10 from becoming integer 0.
+		distance += (float)obj.transform.GetSiblingIndex () / scroll.content.transform.childCount;
 		distance /= 1000;
 		// Clamped to 0..1, the range verticalNormalizedPosition accepts.
 		distance = Mathf.Clamp01(1-distance);
@@ -629,10 +627,10 @@ public class UIManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Handles every purchase type, not only rooms. The item is granted and equipped first, then
-	/// the price is deducted. With too few coins, nothing changes.
+	/// Handles every purchase type. The item is granted and equipped first, then the price is
+	/// deducted. With too few coins, nothing changes.
 	/// </summary>
-	void OnBuyRoom(int price, PURCHASEABLEITEM type,int index){
+	void OnPurchaseItem(int price, PURCHASEABLEITEM type,int index){
 		GameManager.getInstance.PlayEffect (EFFECTS.UI);
 		if (SaveManager.getGameData ().myCoins >= price) {
 			switch (type) {
