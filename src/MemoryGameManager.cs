@@ -198,17 +198,17 @@ public class MemoryGameManager : MonoBehaviour {
 
 			// When every cell reports isOpened, the next level loads after 2 s. The
 			// loadingNextLevel flag prevents scheduling it twice.
-			bool tempbool = true;
+			bool allOpened = true;
 			for(int i=0;i<levelCells.Length;i++)
 			{
 				if(levelCells[i].GetComponent<MyCard>().isOpened==false)
 				{
-					tempbool = false;
+					allOpened = false;
 					break;
 				}
 			}
 
-			if(tempbool &&  loadingNextLevel==false)
+			if(allOpened &&  loadingNextLevel==false)
 			{
 				loadingNextLevel = true;
 				Invoke("LoadNextLevel",2.0f);
@@ -237,36 +237,36 @@ public class MemoryGameManager : MonoBehaviour {
 		levelRows = new RectTransform[level.totalRows];
 
 
-		int tempcount = level.maxCellsInARow;
+		int cellsLeftInRow = level.maxCellsInARow;
 		for(int i=0;i<level.totalRows;i++)
 		{
-			RectTransform row = (RectTransform)Instantiate(rowPrefab);
+			RectTransform row = Instantiate(rowPrefab);
 			levelRows[i] = row;
 			row.SetParent(MainPanel,false);
 		}
-		int temprow = 0;
+		int rowIndex = 0;
 
 		for (int i = 0; i < level.totalCells; i++)
 		{
 	
-			RectTransform cell = (RectTransform)Instantiate (cellPrefab);
+			RectTransform cell = Instantiate (cellPrefab);
 			levelCells[i] = cell;
-			cell.SetParent (levelRows[temprow], false);
-			tempcount--;
-			if(tempcount==0)
+			cell.SetParent (levelRows[rowIndex], false);
+			cellsLeftInRow--;
+			if(cellsLeftInRow==0)
 			{
-				tempcount = level.maxCellsInARow;
-				temprow++;
+				cellsLeftInRow = level.maxCellsInARow;
+				rowIndex++;
 			}
 
 			// Fillers are not stored in levelCells, so they never count toward completion; they
 			// are destroyed with their row.
-			if (i == (level.totalCells - 1) && tempcount > 0 && temprow < level.totalRows) {
-				for(int j=0;j<tempcount;j++)
+			if (i == (level.totalCells - 1) && cellsLeftInRow > 0 && rowIndex < level.totalRows) {
+				for(int j=0;j<cellsLeftInRow;j++)
 				{
-					RectTransform cell2 = (RectTransform)Instantiate (cellPrefab);
-					cell2.SetParent (levelRows[temprow], false);
-					cell2.GetComponent<Image> ().color = new Color (0, 0, 0, 0);
+					RectTransform filler = Instantiate (cellPrefab);
+					filler.SetParent (levelRows[rowIndex], false);
+					filler.GetComponent<Image> ().color = new Color (0, 0, 0, 0);
 
 				}
 			}
@@ -283,25 +283,24 @@ public class MemoryGameManager : MonoBehaviour {
 
 		List<int> randomVari = GenerateRandom (totalvariations, 1, 13);
 
-		int tempindex = 0;
+		int variationIndex = 0;
 		for (int i = 0; i < levelCells.Length; i++)
 		{
-			if (tempindex >= randomVari.Count)
+			if (variationIndex >= randomVari.Count)
 			{
-				tempindex = 0;
+				variationIndex = 0;
 				randomVari = Shuffle (randomVari);
 			}
-			levelCells [i].GetComponent<MyCard> ().setCard (randomVari[tempindex], i);
-			tempindex++;
+			levelCells [i].GetComponent<MyCard> ().setCard (randomVari[variationIndex], i);
+			variationIndex++;
 		}
 	}
 
 	/// <summary>
 	/// Fisher–Yates shuffle done in place; the same list is returned.
 	/// </summary>
-	public static List<int> Shuffle(List<int> mylist)
+	public static List<int> Shuffle(List<int> list)
 	{
-		List<int> list = mylist;
 		int n = list.Count;
 		while (n > 1)
 		{
@@ -372,27 +371,16 @@ public class MemoryGameManager : MonoBehaviour {
 		gameLevels = new Level[30];
 		// The arguments are cells, rows, cells per row and copies of each card. Level 1 is 8 cells
 		// in 3 rows of 3, making four pairs.
-		Level lvl1 = new Level (8,3,3,2);
-		Level lvl2 = new Level (10,4,3,2);
-		Level lvl3 = new Level (12,4,3,2);
-		Level lvl4 = new Level (14,4,4,2);
-		Level lvl5 = new Level (16,4,4,2);
-		Level lvl6 = new Level (18,5,4,2);
-		Level lvl7 = new Level (20,5,4,2);
-		Level lvl8 = new Level (22,5,5,2);
-		Level lvl9 = new Level (24,5,5,2);
-		Level lvl10 = new Level (9,3,3,3);
-
-		gameLevels [0] = lvl1;
-		gameLevels [1] = lvl2;
-		gameLevels [2] = lvl3;
-		gameLevels [3] = lvl4;
-		gameLevels [4] = lvl5;
-		gameLevels [5] = lvl6;
-		gameLevels [6] = lvl7;
-		gameLevels [7] = lvl8;
-		gameLevels [8] = lvl9;
-		gameLevels [9] = lvl10;
+		gameLevels [0] = new Level (8,3,3,2);
+		gameLevels [1] = new Level (10,4,3,2);
+		gameLevels [2] = new Level (12,4,3,2);
+		gameLevels [3] = new Level (14,4,4,2);
+		gameLevels [4] = new Level (16,4,4,2);
+		gameLevels [5] = new Level (18,5,4,2);
+		gameLevels [6] = new Level (20,5,4,2);
+		gameLevels [7] = new Level (22,5,5,2);
+		gameLevels [8] = new Level (24,5,5,2);
+		gameLevels [9] = new Level (9,3,3,3);
 
 		
 	}
