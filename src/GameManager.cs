@@ -7,7 +7,7 @@ public class GameManager : MonoBehaviour {
 	
 	public AudioClip gameUI,glitter,eating,snoring,MainBg,drums,popBalloon,balloonsBG,
 	rocketJump,rocketExplosion,score,flip,jump;
-	private AudioSource aS;
+	private AudioSource audioSource;
 	static GameManager _instance=null;
 	/// <summary>
 	/// Falls back to a scene search when accessed before Awake has run.
@@ -28,7 +28,7 @@ public class GameManager : MonoBehaviour {
 	void Awake()
 	{
 		_instance = this;
-		aS = GetComponent<AudioSource> ();
+		audioSource = GetComponent<AudioSource> ();
 	}
 
 	/// <summary>
@@ -40,28 +40,28 @@ public class GameManager : MonoBehaviour {
 		switch(effect)
 		{
 		case EFFECTS.SNORING:
-			aS.Stop ();
-			aS.clip = snoring;
-			aS.Play();
+			audioSource.Stop ();
+			audioSource.clip = snoring;
+			audioSource.Play();
 
 			break;
 
 
 		case EFFECTS.MAINBG:
-			aS.Stop ();
-			aS.clip = MainBg;
-			aS.Play();
+			audioSource.Stop ();
+			audioSource.clip = MainBg;
+			audioSource.Play();
 			break;
 
 		case EFFECTS.BALLOONSBG:
-			aS.Stop ();
-			aS.clip = balloonsBG;
-			aS.Play();
+			audioSource.Stop ();
+			audioSource.clip = balloonsBG;
+			audioSource.Play();
 			break;
 
 		case EFFECTS.NONE:
 
-			aS.Stop();
+			audioSource.Stop();
 			break;
 
 		}
@@ -78,51 +78,51 @@ public class GameManager : MonoBehaviour {
 		{
 
 		case EFFECTS.UI:
-			aS.PlayOneShot (gameUI);
+			audioSource.PlayOneShot (gameUI);
 
 			break;
 
 		case EFFECTS.GLITTER:
-			aS.PlayOneShot (glitter);
+			audioSource.PlayOneShot (glitter);
 
 			break;
 
 		case EFFECTS.EATING:
-			aS.PlayOneShot (eating);
+			audioSource.PlayOneShot (eating);
 
 			break;
 
 		case EFFECTS.DRUMS:
-			aS.PlayOneShot (drums);
+			audioSource.PlayOneShot (drums);
 
 			break;
 
 		case EFFECTS.POPBALLOON:
-			aS.PlayOneShot (popBalloon);
+			audioSource.PlayOneShot (popBalloon);
 
 			break;
 
 
 		case EFFECTS.ROCKETEXPLOSION:
-			aS.PlayOneShot (rocketExplosion);
+			audioSource.PlayOneShot (rocketExplosion);
 
 			break;
 
 		case EFFECTS.ROCKETJUMP:
-			aS.PlayOneShot (rocketJump);
+			audioSource.PlayOneShot (rocketJump);
 
 			break;
 
 		case EFFECTS.SCORE:
-			aS.PlayOneShot (score);
+			audioSource.PlayOneShot (score);
 
 			break;
 		case EFFECTS.FLIP:
-			aS.PlayOneShot (flip);
+			audioSource.PlayOneShot (flip);
 
 			break;
 		case EFFECTS.JUMP:
-			aS.PlayOneShot (jump);
+			audioSource.PlayOneShot (jump);
 
 			break;
 		case EFFECTS.GAMEOVER:
@@ -133,6 +133,6 @@ public class GameManager : MonoBehaviour {
 
 	public  void PlayUIEffect()
 	{
-		aS.PlayOneShot (gameUI);
+		audioSource.PlayOneShot (gameUI);
 	}
 }
