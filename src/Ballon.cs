@@ -40,13 +40,13 @@ public class Ballon : MonoBehaviour
             if (Input.GetTouch(i).phase == TouchPhase.Began)
             {
                 // Construct a ray from the current touch coordinates
-                RaycastHit2D ray = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), -Vector2.up);
-                if (ray.collider != null)
+                RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), -Vector2.up);
+                if (hit.collider != null)
                 {
-                    if (ray.collider.tag == "balloon")
+                    if (hit.collider.tag == "balloon")
                     {
 
-                        ray.collider.gameObject.GetComponent<Ballon>().PopBalloon();
+                        hit.collider.gameObject.GetComponent<Ballon>().PopBalloon();
                     }
                 }
 

@@ -39,16 +39,16 @@ public class BathController : MonoBehaviour {
 		// 0.01, a 100-pixel drag moves the tool 1 world unit.
 		if (Input.touchCount > 0) {
 			if (Input.GetTouch(0).phase == TouchPhase.Moved) {
-				Vector2 touchpos = Input.GetTouch(0).deltaPosition;
+				Vector2 touchDelta = Input.GetTouch(0).deltaPosition;
 				isMoving = true;
 				if(Soap.gameObject.activeSelf)
 				{
-				Soap.Translate(touchpos.x*speed, touchpos.y*speed, 0);
+				Soap.Translate(touchDelta.x*speed, touchDelta.y*speed, 0);
 				}
 
 				if(Shower.gameObject.activeSelf)
 				{
-					Shower.Translate(touchpos.x*speed, touchpos.y*speed, 0);
+					Shower.Translate(touchDelta.x*speed, touchDelta.y*speed, 0);
 				}
 			}
 			else

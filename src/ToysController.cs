@@ -15,7 +15,7 @@ public class ToysController : MonoBehaviour
     /// <summary>
     /// Starts at 1 to line up with "toys/toy1"; valid values are 1..maxtoys.
     /// </summary>
-    int count = 1;
+    int toyIndex = 1;
 
 
     // Start is called before the first frame update
@@ -39,24 +39,24 @@ public class ToysController : MonoBehaviour
         // forward from 2 gives 1.
         if (direction == 1)
         {
-            count++;
-            if (count > maxtoys)
+            toyIndex++;
+            if (toyIndex > maxtoys)
             {
-                count = 1;
+                toyIndex = 1;
             }
 
-            toy.sprite = Resources.Load<Sprite>("toys/toy" + count);
+            toy.sprite = Resources.Load<Sprite>("toys/toy" + toyIndex);
 
         }
         else
         {
-            count--;
-            if (count < 1)
+            toyIndex--;
+            if (toyIndex < 1)
             {
-                count = maxtoys;
+                toyIndex = maxtoys;
             }
 
-            toy.sprite = Resources.Load<Sprite>("toys/toy" + count);
+            toy.sprite = Resources.Load<Sprite>("toys/toy" + toyIndex);
 
         }
     }
@@ -67,7 +67,7 @@ public class ToysController : MonoBehaviour
         GameManager.getInstance.PlayEffect(EFFECTS.UI);
         if (onSelectToy != null)
         {
-            onSelectToy(count);
+            onSelectToy(toyIndex);
         }
     }
 
