@@ -292,7 +292,6 @@ public class PetClothes
         if (myColor != "-1")
         {
             Color newCol;
-            newCol = new Color();
             // The TryParseHtmlString result is ignored; if the string does not parse, the default
             // Color it gave back is still applied to every part.
             ColorUtility.TryParseHtmlString("#" + myColor, out newCol);
@@ -314,7 +313,6 @@ public class PetClothes
         if (color != "-1")
         {
             Color newCol;
-            newCol = new Color();
             ColorUtility.TryParseHtmlString("#" + color, out newCol);
             body.color = newCol;
             ear.color = newCol;
